@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using System.Diagnostics;
 using System.Reflection;
 
@@ -12,8 +13,8 @@ class TgaLauncher
         string tangramDir = Path.Combine(localApp, "tangram");
         string exePath = Path.Combine(tangramDir, "tangram.exe");
 
-        // The installed executable is the only marker of a finished install, so its absence
-        // triggers a fresh unpack.
+        // The installed executable, unpacked last, is the only marker of a finished install, so
+        // its absence triggers a fresh unpack.
         if (!File.Exists(exePath))
         {
             // Extract embedded payload
@@ -27,7 +28,7 @@ class TgaLauncher
 
             using (ZipArchive archive = ZipFile.OpenRead(tempZip))
             {
-                foreach (ZipArchiveEntry entry in archive.Entries)
+                foreach (ZipArchiveEntry entry in archive.Entries.OrderBy(e => e.FullName == "tangram.exe"))
                 {
                     // Entries ending in "/" are directory entries with no data, and ExtractToFile
                     // cannot write them.
