@@ -18,12 +18,12 @@ class TgaLauncher
         if (!File.Exists(exePath))
         {
             // Extract embedded payload
-            Stream isoStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("payload.zip");
+            Stream payload = Assembly.GetExecutingAssembly().GetManifestResourceStream("payload.zip");
             string tempZip = Path.Combine(Path.GetTempPath(), "tangram-payload.zip");
 
             using (var fs = File.Create(tempZip))
             {
-                isoStream.CopyTo(fs);
+                payload.CopyTo(fs);
             }
 
             using (ZipArchive archive = ZipFile.OpenRead(tempZip))
